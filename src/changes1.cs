@@ -83,32 +83,39 @@ namespace DataAccess.Migrations
                 oldType: "bit");
 
             // Down writes back the CreatedAt values seeded by the preceding migration. After a
-            // rollback, the table then matches the model that migration recorded. The keys must
-            // stay the same three Ids used in Up.
+            // rollback, the table then matches the rows that migration seeded. The keys must
+            // stay the same three Ids used in Up. That migration records no target model, so the
+            // key and column types are given here.
             _ = migrationBuilder.UpdateData(
                 table: "AspNetRoles",
-                keyColumn: "Id",
-                keyValue: "a2cbd6671c55",
-                column: "CreatedAt",
-                value: new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4507));
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "nvarchar(450)" },
+                keyValues: new object[] { "a2cbd6671c55" },
+                columns: new[] { "CreatedAt" },
+                columnTypes: new[] { "datetime2" },
+                values: new object[] { new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4507) });
 
             // Same rollback for the second seeded role. Its restored value is 2 ticks (200 ns)
             // after the first role's restored value.
             _ = migrationBuilder.UpdateData(
                 table: "AspNetRoles",
-                keyColumn: "Id",
-                keyValue: "f5ff956815c8",
-                column: "CreatedAt",
-                value: new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4509));
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "nvarchar(450)" },
+                keyValues: new object[] { "f5ff956815c8" },
+                columns: new[] { "CreatedAt" },
+                columnTypes: new[] { "datetime2" },
+                values: new object[] { new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4509) });
 
             // Same rollback for the third seeded role, one tick after the second. DateTimeKind.Utc
             // is not stored by datetime2, so the value reads back with kind Unspecified.
             _ = migrationBuilder.UpdateData(
                 table: "AspNetRoles",
-                keyColumn: "Id",
-                keyValue: "qQepZRgd1GFY",
-                column: "CreatedAt",
-                value: new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4510));
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "nvarchar(450)" },
+                keyValues: new object[] { "qQepZRgd1GFY" },
+                columns: new[] { "CreatedAt" },
+                columnTypes: new[] { "datetime2" },
+                values: new object[] { new DateTime(2024, 10, 28, 13, 28, 34, 432, DateTimeKind.Utc).AddTicks(4510) });
         }
 
         /// <inheritdoc />
