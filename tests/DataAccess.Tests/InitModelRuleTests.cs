@@ -48,6 +48,34 @@ namespace DataAccess.Tests
             }
         }
 
+        // SQL Server refuses a CREATE TABLE whose foreign key would give a delete a cycle or a
+        // second path to the same table, which a script made with no server cannot show.
+        [Fact]
+        public void InitsCascadingForeignKeysFormNoCycleOrSecondPath()
+        {
+            var cascades = InitUp.OfType<CreateTableOperation>()
+                .SelectMany(t => t.ForeignKeys)
+                .Where(f => f.OnDelete is ReferentialAction.Cascade or ReferentialAction.SetNull or ReferentialAction.SetDefault)
+                .ToLookup(f => f.PrincipalTable, f => f.Table);
+
+            foreach (var start in cascades.Select(g => g.Key))
+            {
+                var reached = new List<string>();
+                var pending = new Stack<string>(cascades[start]);
+                while (pending.Count > 0)
+                {
+                    var table = pending.Pop();
+                    Assert.NotEqual(start, table);
+                    Assert.DoesNotContain(table, reached);
+                    reached.Add(table);
+                    foreach (var next in cascades[table])
+                    {
+                        pending.Push(next);
+                    }
+                }
+            }
+        }
+
         [Fact]
         public void Changes1UpdatesTheRolesThatInitInsertsAndRestoresTheirCreatedAt()
         {
