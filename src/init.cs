@@ -11,15 +11,8 @@ namespace DataAccess.Migrations
     /// <inheritdoc />
     [DbContext(typeof(ApplicationDbContext))]
     [Migration("20241028132837_init")]
-        public partial class init : Migration
+    public partial class init : Migration
     {
-        /// <summary>
-        /// EF Core migration tooling instantiates this through a public parameterless constructor.
-        /// </summary>
-        public init()
-        {
-        }
-
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
