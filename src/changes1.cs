@@ -180,13 +180,13 @@ namespace DataAccess.Migrations
                     .HasDatabaseName("RoleNameIndex");
 
                 // A null schema maps the table to the connection's default schema.
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetRoles", (string)null);
+                _ = b.ToTable("AspNetRoles", (string)null);
 
                 _ = b.HasDiscriminator().HasValue("IdentityRole");
 
                 // Table-per-hierarchy: all role types share one table instead of each having its
                 // own.
-                _ = RelationalEntityTypeBuilderExtensions.UseTphMappingStrategy(b);
+                _ = b.UseTphMappingStrategy();
             });
 
             _ = modelBuilder.Entity("Microsoft.AspNetCore.Identity.IdentityRoleClaim<string>", b =>
@@ -215,7 +215,7 @@ namespace DataAccess.Migrations
                 // when a role is deleted.
                 _ = b.HasIndex("RoleId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetRoleClaims", (string)null);
+                _ = b.ToTable("AspNetRoleClaims", (string)null);
             });
 
             _ = modelBuilder.Entity("Microsoft.AspNetCore.Identity.IdentityUserClaim<string>", b =>
@@ -240,7 +240,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("UserId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetUserClaims", (string)null);
+                _ = b.ToTable("AspNetUserClaims", (string)null);
             });
 
             _ = modelBuilder.Entity("Microsoft.AspNetCore.Identity.IdentityUserLogin<string>", b =>
@@ -264,7 +264,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("UserId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetUserLogins", (string)null);
+                _ = b.ToTable("AspNetUserLogins", (string)null);
             });
 
             _ = modelBuilder.Entity("Microsoft.AspNetCore.Identity.IdentityUserRole<string>", b =>
@@ -282,7 +282,7 @@ namespace DataAccess.Migrations
                 // index covers queries by RoleId and the cascade from a deleted role.
                 _ = b.HasIndex("RoleId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetUserRoles", (string)null);
+                _ = b.ToTable("AspNetUserRoles", (string)null);
             });
 
             _ = modelBuilder.Entity("Microsoft.AspNetCore.Identity.IdentityUserToken<string>", b =>
@@ -303,7 +303,7 @@ namespace DataAccess.Migrations
                 // same name again must update the existing row, not insert a new one.
                 _ = b.HasKey("UserId", "LoginProvider", "Name");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetUserTokens", (string)null);
+                _ = b.ToTable("AspNetUserTokens", (string)null);
             });
 
             _ = modelBuilder.Entity("Models.Db.Campaigns.Campaign", b =>
@@ -426,7 +426,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Campaign");
+                _ = b.ToTable("Campaign");
             });
 
             _ = modelBuilder.Entity("Models.Db.Campaigns.CampaignAudience", b =>
@@ -466,7 +466,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("ContactId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "CampaignAudiences");
+                _ = b.ToTable("CampaignAudiences");
             });
 
             _ = modelBuilder.Entity("Models.Db.Campaigns.CampaignReminder", b =>
@@ -511,7 +511,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("CampaignId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "CampaignReminder");
+                _ = b.ToTable("CampaignReminder");
             });
 
             _ = modelBuilder.Entity("Models.Db.Campaigns.CampaignsCategory", b =>
@@ -560,7 +560,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "CampaignsCategory");
+                _ = b.ToTable("CampaignsCategory");
             });
 
             _ = modelBuilder.Entity("Models.Db.Config.Configuration", b =>
@@ -611,7 +611,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("TenantId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Configurations");
+                _ = b.ToTable("Configurations");
             });
 
             _ = modelBuilder.Entity("Models.Db.Contacts.Contact", b =>
@@ -670,7 +670,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Contacts");
+                _ = b.ToTable("Contacts");
             });
 
             _ = modelBuilder.Entity("Models.Db.Contacts.ContactGroup", b =>
@@ -719,7 +719,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "ContactGroups");
+                _ = b.ToTable("ContactGroups");
             });
 
             _ = modelBuilder.Entity("Models.Db.Contacts.GroupContactDetail", b =>
@@ -744,7 +744,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("ContactId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "GroupContactDetails");
+                _ = b.ToTable("GroupContactDetails");
             });
 
             _ = modelBuilder.Entity("Models.Db.CustomField.ContactCustomFields", b =>
@@ -779,7 +779,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("CustomFieldsId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "ContactCustomFields");
+                _ = b.ToTable("ContactCustomFields");
             });
 
             _ = modelBuilder.Entity("Models.Db.CustomField.CustomFieldTableDisplayFields", b =>
@@ -821,7 +821,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("UserId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "CustomFieldTableDisplayFields");
+                _ = b.ToTable("CustomFieldTableDisplayFields");
             });
 
             _ = modelBuilder.Entity("Models.Db.CustomField.CustomFields", b =>
@@ -874,7 +874,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("UserId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "CustomFields");
+                _ = b.ToTable("CustomFields");
             });
 
             _ = modelBuilder.Entity("Models.Db.Notifications.Notification", b =>
@@ -918,7 +918,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("TenantId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Notifications");
+                _ = b.ToTable("Notifications");
             });
 
             _ = modelBuilder.Entity("Models.Db.Roles.RoleAccess", b =>
@@ -965,7 +965,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("RoleId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "RoleAccesses");
+                _ = b.ToTable("RoleAccesses");
             });
 
             _ = modelBuilder.Entity("Models.Db.Templates.Template", b =>
@@ -1040,7 +1040,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Template");
+                _ = b.ToTable("Template");
             });
 
             _ = modelBuilder.Entity("Models.Db.Templates.TemplateCategory", b =>
@@ -1089,7 +1089,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "TemplateCategories");
+                _ = b.ToTable("TemplateCategories");
             });
 
             _ = modelBuilder.Entity("Models.Db.Templates.TemplateFeedbackResponse", b =>
@@ -1136,7 +1136,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("TenantId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "TemplateFeedbackResponse");
+                _ = b.ToTable("TemplateFeedbackResponse");
             });
 
             // The Guid key is not an identity column. EF generates the value on the client when
@@ -1174,7 +1174,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasKey("Id");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "RefreshTokens");
+                _ = b.ToTable("RefreshTokens");
             });
 
             _ = modelBuilder.Entity("Models.Db.Token.TokenBlockList", b =>
@@ -1196,7 +1196,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasKey("Id");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "TokenBlockLists");
+                _ = b.ToTable("TokenBlockLists");
             });
 
             _ = modelBuilder.Entity("Models.Db.Users.ApplicationUser", b =>
@@ -1303,7 +1303,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("TenantId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "AspNetUsers", (string)null);
+                _ = b.ToTable("AspNetUsers", (string)null);
             });
 
             _ = modelBuilder.Entity("Models.Db.Users.Settings", b =>
@@ -1350,7 +1350,7 @@ namespace DataAccess.Migrations
                 // Non-unique, so the schema allows more than one Settings row per user.
                 _ = b.HasIndex("UserId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Settings");
+                _ = b.ToTable("Settings");
             });
 
             // Guid key generated by EF on add, not by the database.
@@ -1395,7 +1395,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasKey("Id");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Tenants");
+                _ = b.ToTable("Tenants");
             });
 
             _ = modelBuilder.Entity("Models.Db.WorkFlows.WorkFlow", b =>
@@ -1450,7 +1450,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "WorkFlows");
+                _ = b.ToTable("WorkFlows");
             });
 
             _ = modelBuilder.Entity("Models.Db.WorkFlows.WorkFlowNode", b =>
@@ -1529,7 +1529,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkFlowId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "WorkFlowNodes");
+                _ = b.ToTable("WorkFlowNodes");
             });
 
             _ = modelBuilder.Entity("Models.Db.Workspaces.Workspace", b =>
@@ -1582,7 +1582,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("TenantId");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "Workspaces");
+                _ = b.ToTable("Workspaces");
             });
 
             _ = modelBuilder.Entity("Models.Db.Workspaces.WorkspaceMember", b =>
@@ -1627,7 +1627,7 @@ namespace DataAccess.Migrations
 
                 _ = b.HasIndex("WorkspaceId1");
 
-                _ = RelationalEntityTypeBuilderExtensions.ToTable(b, "WorkspaceMembers");
+                _ = b.ToTable("WorkspaceMembers");
             });
 
             _ = modelBuilder.Entity("Models.Db.Roles.UserRoles", b =>
